@@ -102,7 +102,7 @@ namespace SRTAPP2
                     try
                     {
                         var client = new HttpClient();
-                        var response = client.GetAsync("https://webservices.reportportal.example/services.asmx/GetLatestYHDPSRTversion").GetAwaiter().GetResult();
+                        var response = client.GetAsync(Environment.GetEnvironmentVariable("SRT_VERSION_SERVICE_URL") ?? "https://webservices.reportportal.example/services.asmx/GetLatestYHDPSRTversion").GetAwaiter().GetResult();
                         string strData = "";
                         if (response.IsSuccessStatusCode)
                         {
@@ -384,6 +384,8 @@ namespace SRTAPP2
                 ProjectTypeCSV = ydsYHDPDataRecords.ProjectRecords[0].ProjectType;
                 ProjectTypeLongName = ydsYHDPDataRecords.ProjectRecords[0].strProjectTypeLongName();
             }
+            if (ydsYHDPDataRecords.ProjectCoCRecords.Count > 0)
+                ProjectCoCCSV = ydsYHDPDataRecords.ProjectCoCRecords[0].CoCCode;
             if (ydsYHDPDataRecords.OrganizationRecords.Count > 0)
             {
                 OrganizationCSV = ydsYHDPDataRecords.OrganizationRecords[0].OrganizationName;
@@ -530,6 +532,8 @@ namespace SRTAPP2
                 ProjectTypeCSV = ydsYHDPDataRecords.ProjectRecords[0].ProjectType;
                 ProjectTypeLongName = ydsYHDPDataRecords.ProjectRecords[0].strProjectTypeLongName();
             }
+            if (ydsYHDPDataRecords.ProjectCoCRecords.Count > 0)
+                ProjectCoCCSV = ydsYHDPDataRecords.ProjectCoCRecords[0].CoCCode;
             if (ydsYHDPDataRecords.OrganizationRecords.Count > 0)
             {
                 OrganizationCSV = ydsYHDPDataRecords.OrganizationRecords[0].OrganizationName;
