@@ -59,10 +59,28 @@ namespace SRT.Tests
 			Assert.Contains("Project: Youth TH\nOrganization: Youth Org\nProject Type: Transitional Housing\nReporting Period: 2025-10-01 - 2026-09-30\nCoC Code: XX-500\nTotal Youth: 1", strOutput);
 			Assert.Contains("Export Report Finished", strOutput);
 			Assert.Contains("1) Open Visualization Test Page", strOutput);
+			Assert.Equal("\"Youth TH\",\"Youth Org\",\"XX-500\",\"2025-10-01\",\"2026-09-30\",\"2\",\"03/29/2026\"", ProjectCSV(strExportZip));
+		}
+
+		[Fact]
+		public void ProjectWithoutOrganizationOrCoCExportsThemBlank()
+		{
+			string strHMISZip = new HMISZip().Add("Project.csv", "PR2,O2,Youth Outreach,4").Client("P1", "2006-01-01", "White")
+				.Enrollment("E1", "P1", "2026-01-05", "H1", "1").Exit("E1", "P1", "2026-03-01", "410").Add("YouthEducationStatus.csv", "Y1,E1,P1,2026-03-01,2,,,3").Write();
+			string strExportZip = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".zip");
+
+			RunApp(FreePort(), "1", "1", strHMISZip, "1", strExportZip);
+
+			Assert.Equal("\"Youth TH\",\"Youth Org\",\"XX-500\",\"2025-10-01\",\"2026-09-30\",\"2\",\"03/29/2026\"\n" +
+				"\"Youth Outreach\",\"\",\"\",\"2025-10-01\",\"2026-09-30\",\"4\",\"03/29/2026\"\n", ProjectCSV(strExportZip));
+		}
+
+		static string ProjectCSV(string strExportZip)
+		{
 			using (ZipArchive zipExport = ZipFile.OpenRead(strExportZip))
 			using (StreamReader srProject = new StreamReader(zipExport.GetEntry("Project.csv").Open()))
 			{
-				Assert.Equal("\"Youth TH\",\"Youth Org\",\"XX-500\",\"2025-10-01\",\"2026-09-30\",\"2\",\"03/29/2026\"", srProject.ReadToEnd());
+				return srProject.ReadToEnd();
 			}
 		}
 

@@ -24,5 +24,11 @@ namespace SRT.Tests
 			Assert.Equal("0", sumTotal.ExitTemporary);
 			Assert.Equal("2", sumTotal.AllProjectLeavers);
 		}
+
+		[Fact]
+		public void RowHasAValueForEachHeaderColumn()
+		{
+			Assert.Equal(DataTableSet.CSVHeader().Split(',').Length, Youth("1", "410").CSVOutput().Split(',').Length);
+		}
 	}
 }

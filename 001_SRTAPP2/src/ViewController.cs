@@ -325,15 +325,15 @@ namespace SRTAPP2
                 //code for export
                 if (ydsYHDPDataRecords.ProjectRecords.Count <= 1)
                 {
-                    ProjectCSV = "\"" + this.ProjectCSV + "\",\"" + OrganizationCSV + "\",\"" + ProjectCoCCSV + "\",\"" + ReportStartDateCSV + "\",\"" + ReportEndDateCSV + "\",\"" + ProjectTypeCSV + "\",\"" + YHDPVersionCSV + "\"";
+                    ProjectCSV = "\"" + this.ProjectCSV.Replace("\"", "\"\"") + "\",\"" + OrganizationCSV.Replace("\"", "\"\"") + "\",\"" + ProjectCoCCSV + "\",\"" + ReportStartDateCSV + "\",\"" + ReportEndDateCSV + "\",\"" + ProjectTypeCSV + "\",\"" + YHDPVersionCSV + "\"";
                 }
                 else
                 {
                     foreach (ProjectHMIS Project in ydsYHDPDataRecords.ProjectRecords)
                     {
-                        OrganizationCSV = ydsYHDPDataRecords.OrganizationRecords.Where(t => t.OrganizationID == Project.OrganizationID).FirstOrDefault().OrganizationName;
-                        ProjectCoCCSV = ydsYHDPDataRecords.ProjectCoCRecords.Where(t => t.ProjectID == Project.ProjectID).FirstOrDefault().CoCCode;
-                        ProjectCSV = ProjectCSV + "\"" + Project.ProjectName + "\",\"" + OrganizationCSV + "\",\"" + ProjectCoCCSV + "\",\"" + ReportStartDateCSV + "\",\"" + ReportEndDateCSV + "\",\"" + Project.ProjectType + "\",\"" + YHDPVersionCSV + "\"\n";
+                        OrganizationCSV = ydsYHDPDataRecords.OrganizationRecords.Where(t => t.OrganizationID == Project.OrganizationID).FirstOrDefault()?.OrganizationName;
+                        ProjectCoCCSV = ydsYHDPDataRecords.ProjectCoCRecords.Where(t => t.ProjectID == Project.ProjectID).FirstOrDefault()?.CoCCode;
+                        ProjectCSV = ProjectCSV + "\"" + Project.ProjectName.Replace("\"", "\"\"") + "\",\"" + OrganizationCSV?.Replace("\"", "\"\"") + "\",\"" + ProjectCoCCSV + "\",\"" + ReportStartDateCSV + "\",\"" + ReportEndDateCSV + "\",\"" + Project.ProjectType + "\",\"" + YHDPVersionCSV + "\"\n";
                     }
                 }
                 FileWorker.WriteZipWithStream(path!, ydsYHDPDataRecords.CSVFilesSummery, ydsYHDPDataRecords.CSVFilesRHYElements, ProjectCSV);

@@ -20,11 +20,11 @@ namespace Supplemental_Report_Tool
 			 // Check whether the object is null
 			if (EmpEd is null) return 0;
 
-			int hashEnrollmentID = EmpEd.PersonalID.GetHashCode();
-			 int hashEmploymentEducationID = EmpEd.EmploymentEducationID.GetHashCode();
-			 int hashPersonalID = EmpEd.EnrollmentID.GetHashCode();
-			 int hashDataCollectionStage = EmpEd.DataCollectionStage.GetHashCode();
-			 int hashSchoolStatus = EmpEd.SchoolStatus.GetHashCode();
+			int hashEnrollmentID = EmpEd.PersonalID?.GetHashCode() ?? 0;
+			 int hashEmploymentEducationID = EmpEd.EmploymentEducationID?.GetHashCode() ?? 0;
+			 int hashPersonalID = EmpEd.EnrollmentID?.GetHashCode() ?? 0;
+			 int hashDataCollectionStage = EmpEd.DataCollectionStage?.GetHashCode() ?? 0;
+			 int hashSchoolStatus = EmpEd.SchoolStatus?.GetHashCode() ?? 0;
 
 			return hashEnrollmentID ^ hashPersonalID ^ hashDataCollectionStage ^ hashSchoolStatus ^ hashEmploymentEducationID;
 		}

@@ -126,7 +126,7 @@ namespace Supplemental_Report_Tool
 				}
 				else
 				{
-					astrErrorMessages.Add( "<li>CSV File: Enrollment.csv HMIS Data Element: Relationship to Head of Household" );
+					astrErrorMessages.Add( "<li>CSV File: Enrollment.csv HMIS Data Element: Relationship to Head of Household</li>" );
 				}
 			}
 		}

@@ -20,11 +20,11 @@ namespace Supplemental_Report_Tool
 			 // Check whether the object is null
 			if (HDV is null) return 0;
 
-			int hashEnrollmentID = HDV.PersonalID.GetHashCode();
-			 int hashHealthAndDVID = HDV.HealthAndDVID.GetHashCode();
-			 int hashPersonalID = HDV.EnrollmentID.GetHashCode();
-			 int hashDataCollectionStage = HDV.DataCollectionStage.GetHashCode();
-			 int hashPregnancyStatus = HDV.PregnancyStatus.GetHashCode();
+			int hashEnrollmentID = HDV.PersonalID?.GetHashCode() ?? 0;
+			 int hashHealthAndDVID = HDV.HealthAndDVID?.GetHashCode() ?? 0;
+			 int hashPersonalID = HDV.EnrollmentID?.GetHashCode() ?? 0;
+			 int hashDataCollectionStage = HDV.DataCollectionStage?.GetHashCode() ?? 0;
+			 int hashPregnancyStatus = HDV.PregnancyStatus?.GetHashCode() ?? 0;
 
 			return hashEnrollmentID ^ hashPersonalID ^ hashDataCollectionStage ^ hashPregnancyStatus ^ hashHealthAndDVID;
 		}

@@ -26,10 +26,10 @@ namespace Supplemental_Report_Tool
 			// Check whether the object is null
 			if (intake is null) return 0;
 
-			int hashPersonalID = intake.PersonalID.GetHashCode();
-			int hashEnrollmentID = intake.EnrollmentID.GetHashCode();
-			int hashEntryDate = intake.EntryDate.GetHashCode();
-			int hashExitDate = intake.ExitDate.GetHashCode();
+			int hashPersonalID = intake.PersonalID?.GetHashCode() ?? 0;
+			int hashEnrollmentID = intake.EnrollmentID?.GetHashCode() ?? 0;
+			int hashEntryDate = intake.EntryDate?.GetHashCode() ?? 0;
+			int hashExitDate = intake.ExitDate?.GetHashCode() ?? 0;
 			return
 				hashPersonalID ^
 				hashEnrollmentID ^ 

@@ -27,19 +27,19 @@ namespace Supplemental_Report_Tool
                 return 0;
             }
 
-            int hashPersonal = YES.PersonalID.GetHashCode();
+            int hashPersonal = YES.PersonalID?.GetHashCode() ?? 0;
 
-            int hashYes = YES.YouthEducationStatusID.GetHashCode();
+            int hashYes = YES.YouthEducationStatusID?.GetHashCode() ?? 0;
 
-            int hashEnroll = YES.EnrollmentID.GetHashCode();
+            int hashEnroll = YES.EnrollmentID?.GetHashCode() ?? 0;
 
-            int hashData = YES.DataCollectionStage.GetHashCode();
+            int hashData = YES.DataCollectionStage?.GetHashCode() ?? 0;
 
-            int hashSchool = YES.CurrentSchoolAttend.GetHashCode();
+            int hashSchool = YES.CurrentSchoolAttend?.GetHashCode() ?? 0;
 
-            int hashMrEd = YES.MostRecentEdStatus.GetHashCode();
+            int hashMrEd = YES.MostRecentEdStatus?.GetHashCode() ?? 0;
 
-            int hashCurrEd = YES.CurrentEdStatus.GetHashCode();
+            int hashCurrEd = YES.CurrentEdStatus?.GetHashCode() ?? 0;
 
             return hashPersonal ^ hashEnroll ^ hashData ^ hashSchool ^ hashMrEd ^ hashCurrEd ^ hashYes;
         }
