@@ -20,9 +20,9 @@ namespace Supplemental_Report_Tool
 			 // Check whether the object is null
 			if (EmpEd is null) return 0;
 
-			int hashEnrollmentID = EmpEd.PersonalID?.GetHashCode() ?? 0;
+			int hashPersonalID = EmpEd.PersonalID?.GetHashCode() ?? 0;
 			 int hashEmploymentEducationID = EmpEd.EmploymentEducationID?.GetHashCode() ?? 0;
-			 int hashPersonalID = EmpEd.EnrollmentID?.GetHashCode() ?? 0;
+			 int hashEnrollmentID = EmpEd.EnrollmentID?.GetHashCode() ?? 0;
 			 int hashDataCollectionStage = EmpEd.DataCollectionStage?.GetHashCode() ?? 0;
 			 int hashSchoolStatus = EmpEd.SchoolStatus?.GetHashCode() ?? 0;
 

@@ -20,9 +20,9 @@ namespace Supplemental_Report_Tool
 			 // Check whether the object is null
 			if (HDV is null) return 0;
 
-			int hashEnrollmentID = HDV.PersonalID?.GetHashCode() ?? 0;
+			int hashPersonalID = HDV.PersonalID?.GetHashCode() ?? 0;
 			 int hashHealthAndDVID = HDV.HealthAndDVID?.GetHashCode() ?? 0;
-			 int hashPersonalID = HDV.EnrollmentID?.GetHashCode() ?? 0;
+			 int hashEnrollmentID = HDV.EnrollmentID?.GetHashCode() ?? 0;
 			 int hashDataCollectionStage = HDV.DataCollectionStage?.GetHashCode() ?? 0;
 			 int hashPregnancyStatus = HDV.PregnancyStatus?.GetHashCode() ?? 0;
 

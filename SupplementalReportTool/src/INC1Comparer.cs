@@ -20,9 +20,9 @@ namespace Supplemental_Report_Tool
 			 // Check whether the object is null
 			if (INC1 is null) return 0;
 
-			int hashEnrollmentID = INC1.PersonalID?.GetHashCode() ?? 0;
+			int hashPersonalID = INC1.PersonalID?.GetHashCode() ?? 0;
 			 int hashIncomeBenefitsID = INC1.IncomeBenefitsID?.GetHashCode() ?? 0;
-			 int hashPersonalID = INC1.EnrollmentID?.GetHashCode() ?? 0;
+			 int hashEnrollmentID = INC1.EnrollmentID?.GetHashCode() ?? 0;
 			 int hashDataCollectionStage = INC1.DataCollectionStage?.GetHashCode() ?? 0;
 			 int hashEarned = INC1.Earned?.GetHashCode() ?? 0;
 
