@@ -123,7 +123,7 @@ namespace Supplemental_Report_Tool
             string phid = "";
             string pentry = "";
             string pexit = "";
-            string ppround = "";
+            string pproject = "";
 
             ppid = HMISCSVStandards.GetHashString(personalid + "SageData");
             phid = HMISCSVStandards.GetHashString(householdid + "SageData");
@@ -133,7 +133,7 @@ namespace Supplemental_Report_Tool
                 pexit = HMISCSVStandards.GetHashString(exit_enrollmentid + "SageData");
             }
 
-            ppround = HMISCSVStandards.GetHashString(projectid + "SageData");
+            pproject = HMISCSVStandards.GetHashString(projectid + "SageData");
 
             return ppid + ", " +
             phid + ", " +
@@ -149,7 +149,7 @@ namespace Supplemental_Report_Tool
                 nativehiotherpacific + ", " +
                 white + ", " +
                 racenone + ", " +
-                ppround + ", " +
+                pproject + ", " +
                 entrydate + ", " +
                 formerwardchildwelfare + ", " +
                 formerwardjuvenilejustice + ", " +
