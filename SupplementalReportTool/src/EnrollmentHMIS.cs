@@ -120,7 +120,7 @@ namespace Supplemental_Report_Tool
 			set
 			{
 				value = value.Trim();
-				if( new string[6] { "1", "2", "3", "4", "5", "99" }.Contains( value ) )
+				if( new string[] { "1", "2", "3", "4", "5", "99" }.Contains( value ) )
 				{
 					strRelationshipToHoH = value;
 				}
@@ -314,7 +314,7 @@ namespace Supplemental_Report_Tool
 			set 
 			{
 				value = value.Trim();
-				if( new string[6] { "0", "1", "8", "9", "99", "" }.Contains( value ) )
+				if( new string[] { "0", "1", "8", "9", "99", "" }.Contains( value ) )
 				{
 						strFormerWardChildWelfare = value;
 				}
@@ -349,7 +349,7 @@ namespace Supplemental_Report_Tool
 			set 
 			{
 				value = value.Trim();
-				if( new string[6] { "0", "1", "8", "9", "99", "" }.Contains( value ) )
+				if( new string[] { "0", "1", "8", "9", "99", "" }.Contains( value ) )
 				{
 					strFormerWardJuvenileJustice = value;
 				}

@@ -99,7 +99,7 @@ namespace Supplemental_Report_Tool
 			set
 			{
 				value = value.Trim();
-				if( new string[32] { "116", "101", "118", "215", "206", "207", "225", "204", "205", "302", "329", "314", "332", "312", "313", "327", "336", "335", "422", "423", "426", "410", "435", "421", "411", "30", "17", "24", "37", "8", "9", "99" }.Contains( value ) )
+				if( new string[] { "116", "101", "118", "215", "206", "207", "225", "204", "205", "302", "329", "314", "332", "312", "313", "327", "336", "335", "422", "423", "426", "410", "435", "421", "411", "30", "17", "24", "37", "8", "9", "99" }.Contains( value ) )
 				{
 					strDestination = value;
 					return;
@@ -147,7 +147,7 @@ namespace Supplemental_Report_Tool
 			set 
 			{
 				value = value.Trim();
-				if( new string[5] { "0", "1", "2", "3", "" }.Contains( value ) )
+				if( new string[] { "0", "1", "2", "3", "" }.Contains( value ) )
 				{
 					strProjectCompletionStatus = value;
 				}
@@ -302,7 +302,7 @@ namespace Supplemental_Report_Tool
 			set 
 			{
 				value = value.Trim();
-				if( new string[6] { "0", "1", "8", "9", "99", "" }.Contains( value ) )
+				if( new string[] { "0", "1", "8", "9", "99", "" }.Contains( value ) )
 				{
 						strDestinationSafeClient = value;
 				}
@@ -321,7 +321,7 @@ namespace Supplemental_Report_Tool
 			set 
 			{
 				value = value.Trim();
-				if( new string[4] { "0", "1", "2", "" }.Contains( value ) )
+				if( new string[] { "0", "1", "2", "" }.Contains( value ) )
 				{
 						strDestinationSafeWorker = value;
 				}
@@ -340,7 +340,7 @@ namespace Supplemental_Report_Tool
 			set 
 			{
 				value = value.Trim();
-				if( new string[4] { "0", "1", "2", "" }.Contains( value ) )
+				if( new string[] { "0", "1", "2", "" }.Contains( value ) )
 				{
 						strPosAdultConnections = value;
 				}
@@ -359,7 +359,7 @@ namespace Supplemental_Report_Tool
 			set 
 			{
 				value = value.Trim();
-				if( new string[4] { "0", "1", "2", "" }.Contains( value ) )
+				if( new string[] { "0", "1", "2", "" }.Contains( value ) )
 				{
 						strPosPeerConnections = value;
 				}
@@ -378,7 +378,7 @@ namespace Supplemental_Report_Tool
 			set 
 			{
 				value = value.Trim();
-				if( new string[4] { "0", "1", "2", "" }.Contains( value ) )
+				if( new string[] { "0", "1", "2", "" }.Contains( value ) )
 				{
 						strPosCommunityConnections = value;
 				}
