@@ -44,7 +44,7 @@ namespace SRTAPP2
                 {
                     VC.ydsYHDPDataRecords = ydsYHDPDataRecords;
                 }
-                if (!(segue.Identifier == "MoveToFinish"))
+                if (segue.Identifier != "MoveToFinish")
                 {
                     VC.View.Frame = View.Frame;
                 }
@@ -263,20 +263,20 @@ namespace SRTAPP2
             try
             {
                 ydsYHDPDataRecords = new YHDPDataSet();
-                NSOpenPanel save = NSOpenPanel.OpenPanel;
-                save.Title = "Select file to process";
-                save.CanChooseFiles = true;
-                save.CanChooseDirectories = false;
-                save.AllowsMultipleSelection = false;
-                save.AllowedFileTypes = new string[] { "zip" };
-                nint result = save.RunModal();
-                if (result == 1)
+                NSOpenPanel open = NSOpenPanel.OpenPanel;
+                open.Title = "Select file to process";
+                open.CanChooseFiles = true;
+                open.CanChooseDirectories = false;
+                open.AllowsMultipleSelection = false;
+                open.AllowedFileTypes = new string[] { "zip" };
+                nint result = open.RunModal();
+                if (result == (int)NSModalResponse.OK)
                 {
-                    Foundation.NSUrl url = save.Url;
+                    NSUrl url = open.Url;
                     if (url != null)
                     {
-                        string path = url!.Path;
-                        ydsYHDPDataRecords = ydsYHDPDataRecords.LoadData(path!, ydsYHDPDataRecords);
+                        string path = url.Path;
+                        ydsYHDPDataRecords = ydsYHDPDataRecords.LoadData(path, ydsYHDPDataRecords);
                         if (ydsYHDPDataRecords.HasErrors == false)
                         {
                             ydsYHDPDataRecords.testCalc();
@@ -336,7 +336,7 @@ namespace SRTAPP2
                         ProjectCSV = ProjectCSV + "\"" + Project.ProjectName.Replace("\"", "\"\"") + "\",\"" + OrganizationCSV?.Replace("\"", "\"\"") + "\",\"" + ProjectCoCCSV + "\",\"" + ReportStartDateCSV + "\",\"" + ReportEndDateCSV + "\",\"" + Project.ProjectType + "\",\"" + YHDPVersionCSV + "\"\n";
                     }
                 }
-                FileWorker.WriteZipWithStream(path!, ydsYHDPDataRecords.CSVFilesSummery, ydsYHDPDataRecords.CSVFilesRHYElements, ProjectCSV);
+                FileWorker.WriteZipWithStream(path, ydsYHDPDataRecords.CSVFilesSummery, ydsYHDPDataRecords.CSVFilesRHYElements, ProjectCSV);
                 var msgBox = new NSAlert() { AlertStyle = NSAlertStyle.Informational, InformativeText = "Export Report Finished", MessageText = "Process Complete" };
                 msgBox.RunModal();
                 return true;
@@ -571,7 +571,7 @@ namespace SRTAPP2
             //code to style the exit text
             string strFinishedInstructions = "";
             //Start of Instructions
-            string npWorkingOn = "<!DOCTYPE html><html lang='en' xmlns='http://www.w3.org/1999/xhtml'><head><meta charset='utf-8' /><title></title></head><body style='font-family:Arial;font-size:medium;'>" +
+            strFinishedInstructions = "<!DOCTYPE html><html lang='en' xmlns='http://www.w3.org/1999/xhtml'><head><meta charset='utf-8' /><title></title></head><body style='font-family:Arial;font-size:medium;'>" +
                             "<p style='text-align:center;'>Your Export is now ready for upload to Sage.  Upload the YHDP Supplemental CSV for Sage using the link on the Submission launchpad called " +
                 "\"YHDP - Supplemental CSV Upload\" " +
                                 "The file will be saved in the location you selected</p>" +
@@ -579,7 +579,6 @@ namespace SRTAPP2
                             "<p style='text-align:center;'>If you would like to visualize your data before uploading it to your report in Sage, you can click the button below to be directed to a test site to view the visualizations.</p>" +
 
             "</body></html>";
-            strFinishedInstructions = npWorkingOn;
             //load the HTML text
             WvFinished.LoadHtmlString(strFinishedInstructions, null);
             WvFinished.NavigationDelegate = new MyWebDelegate();
@@ -591,13 +590,12 @@ namespace SRTAPP2
             //code to style the update text
             string strUpdateInstructions = "";
             //Start of Instructions
-            string npWorkingOn = "<!DOCTYPE html><html lang='en' xmlns='http://www.w3.org/1999/xhtml'><head><meta charset='utf-8' /><title></title></head><body style='font-family:Arial;font-size:medium;'>" +
+            strUpdateInstructions = "<!DOCTYPE html><html lang='en' xmlns='http://www.w3.org/1999/xhtml'><head><meta charset='utf-8' /><title></title></head><body style='font-family:Arial;font-size:medium;'>" +
                             "<p style='text-align:center;'>There is a newer version of the YHDP SRT App available.  You must have the current version of the application in order for Sage to accept your upload.</p>" +
                             "<p style='text-align:center;fontsize:large;color:#7030A0;'>Please click the button below to download the newest update. </p>" +
                             "<p style='text-align:center;'>Sage may require you to log in to have access to the download page. The application will close after directing you to the download page.</p>" +
 "<p><span style:'font-size:small;'><b><span style='color:red;'>Troubleshooting:</span></b> If you require further assistance, please submit an <a href='https://www.hudexchange.info/program-support/my-question/'>AAQ via the HUD Exchange</a> indicating your question is related to Sage in Step 2.&nbsp</span></p>" +
             "</body></html>";
-            strUpdateInstructions = npWorkingOn;
             //load the HTML text
             WvUpdateText.LoadHtmlString(strUpdateInstructions, null);
             WvUpdateText.NavigationDelegate = new MyWebDelegate();
