@@ -13,7 +13,6 @@ namespace SRTAPP2 {
 			
 			if (navigationAction.NavigationType == WKNavigationType.LinkActivated) {
 				NSUrl linkURL = navigationAction.Request.Url;
-				NSError err = new NSError();
 				NSWorkspace.SharedWorkspace.OpenUrl(linkURL);
 				decisionHandler(WKNavigationActionPolicy.Cancel);
 			} else {

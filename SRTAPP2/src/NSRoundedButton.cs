@@ -56,8 +56,7 @@ namespace SRTAPP2 {
             if (!Enabled) {
                 Layer.BackgroundColor = DisabledColor.CGColor;
             }
-            NSAttributedString AttributedTitle = new NSAttributedString(this.Title, foregroundColor: foreColor);
-            this.AttributedTitle = AttributedTitle;
+            this.AttributedTitle = new NSAttributedString(this.Title, foregroundColor: foreColor);
 			this.Layer.CornerRadius = cornerRadius;
         }
 

@@ -70,10 +70,6 @@ namespace Foundation
 		public NSUrl Url { get; }
 	}
 
-	public class NSError : NSObject
-	{
-	}
-
 	public class NSAttributedString : NSObject
 	{
 		public NSAttributedString(string str, AppKit.NSFont font = null, AppKit.NSColor foregroundColor = null, AppKit.NSColor backgroundColor = null,
